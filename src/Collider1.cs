@@ -133,7 +133,7 @@ public class Collider1 : MonoBehaviour
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 // The tool can no longer be dragged during its exit move. The Destroy call takes
                 // effect at the end of the frame.
-                Destroy(GameObject.Find("instrument").GetComponent<scene6_Drag>());
+                Destroy(GameObject.Find("instrument").GetComponent<Drag>());
                  yield return new WaitForSeconds(0.5f);
                 // The tool is sent far off-screen. Indication is invoked by name on this object
                 // when it arrives.
@@ -209,7 +209,7 @@ public class Collider1 : MonoBehaviour
                 yield return new WaitForSeconds(0.1f);
                 iTween.MoveTo(GameObject.Find("3"), iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
                                                         "easetype", iTween.EaseType.linear, "islocal", true));
-                Destroy(GameObject.Find("instrument2").GetComponent<scene6_Drag>());
+                Destroy(GameObject.Find("instrument2").GetComponent<Drag>());
                 GameObject.Find("instrument").GetComponent<BoxCollider>().enabled = false;
                  yield return new WaitForSeconds(0.5f);
                 iTween.MoveTo(GameObject.Find("instrument2"), iTween.Hash("x", -24.01, "y", -30.01, "z", 0, "speed", 80,
@@ -283,7 +283,7 @@ public class Collider1 : MonoBehaviour
                 // The extra 1 s lets the final piece settle before the tool's drag and collider
                 // are removed.
                 yield return new WaitForSeconds(1f);
-                Destroy(GameObject.Find("instrument3").GetComponent<scene6_Drag>());
+                Destroy(GameObject.Find("instrument3").GetComponent<Drag>());
                 GameObject.Find("instrument3").GetComponent<BoxCollider>().enabled = false;
                 yield return new WaitForSeconds(0.5f);
                 iTween.MoveTo(GameObject.Find("instrument3"), iTween.Hash("x", -18.01, "y", -40.01, "z", 0, "speed", 80,
@@ -359,7 +359,7 @@ public class Collider1 : MonoBehaviour
                 iTween.MoveTo(GameObject.Find("3"), iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
                                                         "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(1f);
-                Destroy(GameObject.Find("instrument4").GetComponent<scene6_Drag>());
+                Destroy(GameObject.Find("instrument4").GetComponent<Drag>());
                 GameObject.Find("instrument4").GetComponent<BoxCollider>().enabled = false;
                 yield return new WaitForSeconds(0.5f);
                 iTween.MoveTo(GameObject.Find("instrument4"), iTween.Hash("x", -24.01, "y", -50.01, "z", 0, "speed", 100,
@@ -368,9 +368,10 @@ public class Collider1 : MonoBehaviour
                                                                     "onCompleteTarget", this.gameObject));
 
                 Debug.Log("executed4");
-                // goForScene7 is set only after the fourth instrument's third piece has started
-                // its exit move.
+                // goForScene7 and handCount are set only after the fourth instrument's third piece
+                // has started its exit move, so Indication shows the hint when that move ends.
                 GameManager.Instance.goForScene7 = 1;
+                GameManager.Instance.handCount = 1;
 
             }
 
@@ -399,7 +400,7 @@ public class Collider1 : MonoBehaviour
                 // The oil tool is drawn at order 7 while it drifts back at speed 1, with its drag
                 // already removed.
                 GameObject.Find("istrumentOil").GetComponent<SpriteRenderer>().sortingOrder = 7;
-                Destroy(GameObject.Find("istrumentOil").GetComponent<scene24_Drag>());
+                Destroy(GameObject.Find("istrumentOil").GetComponent<Drag>());
                 iTween.MoveTo(GameObject.Find("istrumentOil"), iTween.Hash("x", -3.98, "y", 0.19, "z", 0, "speed", 1,
                                                 "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(1.5f);
@@ -415,7 +416,7 @@ public class Collider1 : MonoBehaviour
                 GameObject.Find("great").GetComponent<AudioSource>().Play();
                 // Drag is removed as soon as the knife touches, so the tween has sole control of
                 // it during the cut. knifePosition adds the drag back.
-                Destroy(GameObject.Find("knife").GetComponent<scene24_Drag>());
+                Destroy(GameObject.Find("knife").GetComponent<Drag>());
                 yield return new WaitForSeconds(0.1f);
                 GameObject.Find("knife").GetComponent<SpriteRenderer>().sortingOrder = 8;
                 // The extra != checks add nothing; this is simply knifeCount == 0. knifeCount only
@@ -507,7 +508,7 @@ public class Collider1 : MonoBehaviour
                 Debug.Log("enter11");
                 // Removing the drag component stops the slice from following the pointer, so
                 // iTween can move it to the mouth at 3.63, 1.27.
-                Destroy(col.gameObject.GetComponent<scene24_Drag>());
+                Destroy(col.gameObject.GetComponent<Drag>());
                 yield return new WaitForSeconds(0.1f);
                 iTween.MoveTo(GameObject.Find("f11"), iTween.Hash("x", 3.63, "y", 1.27, "z", 0, "speed", 5,
                                                     "easetype", iTween.EaseType.linear, "islocal", true));
@@ -530,7 +531,7 @@ public class Collider1 : MonoBehaviour
             if (col.gameObject.transform.name == "f222")
             {
                 Debug.Log("enter22");
-                Destroy(col.gameObject.GetComponent<scene24_Drag>());
+                Destroy(col.gameObject.GetComponent<Drag>());
                 yield return new WaitForSeconds(0.1f);
                 iTween.MoveTo(GameObject.Find("f222"), iTween.Hash("x", 3.63, "y", 1.27, "z", 0, "speed", 5,
                                                     "easetype", iTween.EaseType.linear, "islocal", true));
@@ -546,7 +547,7 @@ public class Collider1 : MonoBehaviour
             if (col.gameObject.transform.name == "f333")
             {
                 Debug.Log("enter33");
-                Destroy(col.gameObject.GetComponent<scene24_Drag>());
+                Destroy(col.gameObject.GetComponent<Drag>());
                 yield return new WaitForSeconds(0.1f);
                 iTween.MoveTo(GameObject.Find("f333"), iTween.Hash("x", 3.63, "y", 1.27, "z", 0, "speed", 5,
                                                     "easetype", iTween.EaseType.linear, "islocal", true));
@@ -561,7 +562,7 @@ public class Collider1 : MonoBehaviour
             if (col.gameObject.transform.name == "f444")
             {
                 Debug.Log("enter44");
-                Destroy(col.gameObject.GetComponent<scene24_Drag>());
+                Destroy(col.gameObject.GetComponent<Drag>());
                 yield return new WaitForSeconds(0.1f);
                 iTween.MoveTo(GameObject.Find("f444"), iTween.Hash("x", 3.63, "y", 1.27, "z", 0, "speed", 5,
                                                     "easetype", iTween.EaseType.linear, "islocal", true));
@@ -605,7 +606,7 @@ public class Collider1 : MonoBehaviour
     public void knifePosition()
     {
         GameManager.Instance.knifeCount++;
-        GameObject.Find("knife").AddComponent<scene24_Drag>();
+        GameObject.Find("knife").AddComponent<Drag>();
         GameObject.Find("knife").GetComponent<BoxCollider>().enabled = true;
         GameObject.Find("knife").GetComponent<SpriteRenderer>().sortingOrder = 15;
         // The third return ends cutting. The hint moves from hand4 to hand5, stoper12 stops taking
