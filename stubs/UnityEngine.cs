@@ -264,7 +264,6 @@ namespace UnityEngine
             public long frame;
         }
 
-        public static IReadOnlyList<GameObject> Objects => GameObject.live;
         private static double now => frame * (double)FrameTime;
 
         /// <summary>Opens a scene afresh, every object gone, as starting the game on it does.</summary>

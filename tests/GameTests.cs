@@ -107,7 +107,9 @@ public class GameTests
         Assert.Contains("playing", Show("bgSound"));
         SceneManager.LoadScene("Main");
         Play("wait 0.1");
-        Assert.Equal(2, FrameLoop.Objects.Count(found => found.name == "bgSound"));
+        UnityEngine.Object.Destroy(GameObject.Find("bgSound"));
+        Play("wait 0.1");
+        Assert.NotNull(GameObject.Find("bgSound"));
     }
 
     [Theory]
