@@ -271,7 +271,6 @@ namespace UnityEngine
         {
             GameObject.live.Clear();
             doomed.Clear();
-            nextScene = null;
             Switch(scene);
         }
 
