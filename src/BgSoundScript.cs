@@ -5,7 +5,9 @@ public class BgSoundScript : MonoBehaviour
 {
     void Start()
     {
-        // Keeps this root object across scene loads; reopening its own scene adds another copy.
+        // Keeps this root object across scene loads; the copy that reopening its own scene adds
+        // removes itself, so one plays.
+        if ( FindObjectsOfType<BgSoundScript> ( ).Length > 1 ) { Destroy ( gameObject ) ; return ; }
         DontDestroyOnLoad ( gameObject ) ;
     }
 

@@ -46,6 +46,9 @@ namespace UnityEngine
         {
             if (target is GameObject kept) kept.kept = true;
         }
+
+        /// <summary>The live objects' components of the type.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Component => GameObject.live.SelectMany(found => found.GetComponents<T>()).ToArray();
     }
 
     public class GameObject : Object

@@ -101,15 +101,16 @@ public class GameTests
     }
 
     [Fact]
-    public void BackgroundMusicLivesAcrossLoadsAndReopeningMainAddsACopy()
+    public void BackgroundMusicLivesAcrossLoadsAndReopeningMainKeepsOneCopy()
     {
         Assert.Contains("scene Scene1", Play("load Main", "tap Play", "wait 6"));
         Assert.Contains("playing", Show("bgSound"));
         SceneManager.LoadScene("Main");
         Play("wait 0.1");
+        Assert.Contains("playing", Show("bgSound"));
         UnityEngine.Object.Destroy(GameObject.Find("bgSound"));
         Play("wait 0.1");
-        Assert.NotNull(GameObject.Find("bgSound"));
+        Assert.Null(GameObject.Find("bgSound"));
     }
 
     [Theory]
