@@ -153,12 +153,13 @@ public class Drag : MonoBehaviour
         //........................Lever on Click....................
         if (gameObject.transform.name == "leverOn")
         {
-            // Mirrors the leverOff branch. Only leverOff's sprite is turned on; its collider is
-            // left as it is.
+            // Mirrors the leverOff branch, but turns leverOff's collider back on with its sprite, so
+            // the line can be run again.
             GameObject.Find("hand1").GetComponent<SpriteRenderer>().enabled = false;
             gameObject.GetComponent<BoxCollider>().enabled = false;
             gameObject.GetComponent<SpriteRenderer>().enabled = false;
             GameObject.Find("leverOff").GetComponent<SpriteRenderer>().enabled = true;
+            GameObject.Find("leverOff").GetComponent<BoxCollider>().enabled = true;
             
             // The wheels keep turning for 0.1 s after this click, then pause. The line tween is
             // not paused.

@@ -243,6 +243,9 @@ public class GameTests
         var still = wheel.localEulerAngles.z;
         Play("wait 1");
         Assert.Equal(still, wheel.localEulerAngles.z);
+
+        Assert.DoesNotContain("takes no taps", Play("tap leverOff"));
+        Assert.Contains("sprite off collider off", Show("leverOff"));
     }
 
     [Fact]
