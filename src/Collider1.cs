@@ -67,17 +67,16 @@ public class Collider1 : MonoBehaviour
                 // Reparenting to "main" lets the piece move without the coconut. The MoveTo below
                 // has no "islocal", so iTween reads its x, y and z as world coordinates. Pieces
                 // "2" and "3" use positions local to "main".
-                GameObject.Find("1").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                // GameObject.Find returns an active object with this name, which need not be
-                // col.gameObject. Each instrument branch reuses the names "1", "2" and "3", so
-                // they must resolve to the piece that was touched.
-                iTween.MoveTo(GameObject.Find("1"), iTween.Hash("x", -1.74, "y", -2.4, "z", 0, "speed", 2,
+                // Each instrument branch reuses the names "1", "2" and "3", so the piece is
+                // col.gameObject, the one that was touched, and not looked up by name.
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -1.74, "y", -2.4, "z", 0, "speed", 2,
                                                             "easetype", iTween.EaseType.linear));
                 yield return new WaitForSeconds(5f);
                 // A speed of 400 makes the scale effectively instant. The peeled piece vanishes
                 // and its counterpart, test1, appears in the same step.
-                iTween.ScaleTo(GameObject.Find("1"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test1"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
@@ -85,9 +84,9 @@ public class Collider1 : MonoBehaviour
                 // The piece is already at scale zero when it is reparented and snapped into place,
                 // so the jump is never visible. At speed 400, a 0.38-unit move takes about a
                 // millisecond.
-                GameObject.Find("1").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("1"), iTween.Hash("x", 0.38, "y", 0, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.38, "y", 0, "z", 0, "speed", 400,
                                                             "easetype", iTween.EaseType.linear,"islocal",true));
 
             }
@@ -95,41 +94,41 @@ public class Collider1 : MonoBehaviour
             {
 
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("2").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("2"), iTween.Hash("x", -1.39, "y", -2.53, "z", 0, "speed", 1,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -1.39, "y", -2.53, "z", 0, "speed", 1,
                                                               "easetype", iTween.EaseType.linear, "islocal", true));
                 // This branch waits 7 s here where the other pieces wait 5 s. The move at speed 1
                 // is slower.
                 yield return new WaitForSeconds(7f);
-                iTween.ScaleTo(GameObject.Find("2"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test2"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.1f);
-                GameObject.Find("2").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("2"), iTween.Hash("x", 0.01, "y", -0.04, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.01, "y", -0.04, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
 
             }
             else if (col.gameObject.transform.name == "3")
             {
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("3").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("3"), iTween.Hash("x", -0.91, "y", -2.39, "z", 0, "speed", 3,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -0.91, "y", -2.39, "z", 0, "speed", 3,
                                                             "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(5f);
-                iTween.ScaleTo(GameObject.Find("3"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test3"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.5f);
-                GameObject.Find("3").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
 
-                iTween.MoveTo(GameObject.Find("3"), iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 // The tool can no longer be dragged during its exit move. The Destroy call takes
                 // effect at the end of the frame.
@@ -154,19 +153,19 @@ public class Collider1 : MonoBehaviour
             if (col.gameObject.transform.name == "1")
             {
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("1").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("1"), iTween.Hash("x", -2.63, "y", -2.41, "z", 0, "speed", 3,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -2.63, "y", -2.41, "z", 0, "speed", 3,
                                                             "easetype", iTween.EaseType.linear));
                 yield return new WaitForSeconds(5f);
-                iTween.ScaleTo(GameObject.Find("1"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                         "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test4"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.1f);
-                GameObject.Find("1").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("1"), iTween.Hash("x", 0.38, "y", 0, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.38, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
 
             }
@@ -176,38 +175,38 @@ public class Collider1 : MonoBehaviour
             {
 
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("2").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("2"), iTween.Hash("x", -3.01, "y", -2.39, "z", 0, "speed", 3,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -3.01, "y", -2.39, "z", 0, "speed", 3,
                                                               "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(5f);
-                iTween.ScaleTo(GameObject.Find("2"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test5"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.1f);
-                GameObject.Find("2").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("2"), iTween.Hash("x", 0.01, "y", -0.04, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.01, "y", -0.04, "z", 0, "speed", 400,
                                                             "easetype", iTween.EaseType.linear, "islocal", true));
 
             }
             if (col.gameObject.transform.name == "3")
             {
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("3").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("3"), iTween.Hash("x", -2.17, "y", -2.17, "z", 0, "speed", 2,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -2.17, "y", -2.17, "z", 0, "speed", 2,
                                                               "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(6f);
-                iTween.ScaleTo(GameObject.Find("3"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                             "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test6"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.5f);
-                GameObject.Find("3").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("3"), iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
                                                         "easetype", iTween.EaseType.linear, "islocal", true));
                 Destroy(GameObject.Find("instrument2").GetComponent<Drag>());
                 GameObject.Find("instrument").GetComponent<BoxCollider>().enabled = false;
@@ -227,19 +226,19 @@ public class Collider1 : MonoBehaviour
             if (col.gameObject.transform.name == "1")
             {
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("1").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("1"), iTween.Hash("x", -3.43, "y", -2.29, "z", 0, "speed", 2,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -3.43, "y", -2.29, "z", 0, "speed", 2,
                                                           "easetype", iTween.EaseType.linear));
                 yield return new WaitForSeconds(5f);
-                iTween.ScaleTo(GameObject.Find("1"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test7"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.1f);
-                GameObject.Find("1").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("1"), iTween.Hash("x", 0.38, "y", 0, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.38, "y", 0, "z", 0, "speed", 400,
                                                       "easetype", iTween.EaseType.linear, "islocal", true));
             }
 
@@ -247,38 +246,38 @@ public class Collider1 : MonoBehaviour
             {
 
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("2").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("2"), iTween.Hash("x", -3.8, "y", -2.74, "z", 0, "speed", 3,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -3.8, "y", -2.74, "z", 0, "speed", 3,
                                         "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(7f);
-                iTween.ScaleTo(GameObject.Find("2"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                             "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test8"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.1f);
-                GameObject.Find("2").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("2"), iTween.Hash("x", 0.01, "y", -0.04, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.01, "y", -0.04, "z", 0, "speed", 400,
                                                          "easetype", iTween.EaseType.linear, "islocal", true));
 
             }
             if (col.gameObject.transform.name == "3")
             {
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("3").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("3"), iTween.Hash("x", -4.14, "y", -2.22, "z", 0, "speed", 2,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -4.14, "y", -2.22, "z", 0, "speed", 2,
                                                         "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(5f);
-                iTween.ScaleTo(GameObject.Find("3"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test9"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.5f);
-                GameObject.Find("3").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("3"), iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
                                                         "easetype", iTween.EaseType.linear, "islocal", true));
                 // The extra 1 s lets the final piece settle before the tool's drag and collider
                 // are removed.
@@ -304,19 +303,19 @@ public class Collider1 : MonoBehaviour
             if (col.gameObject.transform.name == "1")
             {
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("1").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("1"), iTween.Hash("x", -2.42, "y", -2.73, "z", 0, "speed", 2,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -2.42, "y", -2.73, "z", 0, "speed", 2,
                                                          "easetype", iTween.EaseType.linear));
                 yield return new WaitForSeconds(5f);
-                iTween.ScaleTo(GameObject.Find("1"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test10"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.1f);
-                GameObject.Find("1").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("1"), iTween.Hash("x", 0.38, "y", 0, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.38, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
 
             }
@@ -324,39 +323,39 @@ public class Collider1 : MonoBehaviour
             {
 
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("2").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("2"), iTween.Hash("x", -4.29, "y", -2.57, "z", 0, "speed", 3,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -4.29, "y", -2.57, "z", 0, "speed", 3,
                                                         "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(7f);
-                iTween.ScaleTo(GameObject.Find("2"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                     "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test11"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.1f);
-                GameObject.Find("2").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("2"), iTween.Hash("x", 0.01, "y", -0.04, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.01, "y", -0.04, "z", 0, "speed", 400,
                                                          "easetype", iTween.EaseType.linear, "islocal", true));
 
             }
             if (col.gameObject.transform.name == "3")
             {
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
-                GameObject.Find("3").transform.parent = GameObject.Find("main").transform;
+                col.gameObject.transform.parent = GameObject.Find("main").transform;
                 yield return new WaitForSeconds(0.5f);
-                iTween.MoveTo(GameObject.Find("3"), iTween.Hash("x", -4.54, "y", -2.36, "z", 0, "speed", 2,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -4.54, "y", -2.36, "z", 0, "speed", 2,
                                                         "easetype", iTween.EaseType.linear, "islocal", true));
                 // The last piece of the last instrument holds for 10 s before the swap.
                 yield return new WaitForSeconds(10f);
-                iTween.ScaleTo(GameObject.Find("3"), iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 iTween.ScaleTo(GameObject.Find("test12"), iTween.Hash("x", 1, "y", 1, "z", 1, "speed", 400,
                                                           "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(0.5f);
-                GameObject.Find("3").transform.parent = GameObject.Find("CleanedCocunut").transform;
+                col.gameObject.transform.parent = GameObject.Find("CleanedCocunut").transform;
                 yield return new WaitForSeconds(0.1f);
-                iTween.MoveTo(GameObject.Find("3"), iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
+                iTween.MoveTo(col.gameObject, iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
                                                         "easetype", iTween.EaseType.linear, "islocal", true));
                 yield return new WaitForSeconds(1f);
                 Destroy(GameObject.Find("instrument4").GetComponent<Drag>());

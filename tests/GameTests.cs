@@ -292,6 +292,13 @@ public class GameTests
         Near(-18.01f, -40.01f, "instrument3");
         Assert.Contains("sprite off", Show("hand"));
         Assert.Contains("collider off", Show("btnOff"));
+
+        // The next coconut's piece 3 stands where the peeled one went; the next tool peels the one it touches.
+        var next = new GameObject("3");
+        next.AddComponent<BoxCollider>();
+        next.transform.position = Place("3").position;
+        Play("drag instrument2 3", "wait 11");
+        Assert.Equal(Vector3.zero, next.transform.localScale);
     }
 
     [Fact]
