@@ -209,7 +209,7 @@ public class Collider1 : MonoBehaviour
                 iTween.MoveTo(col.gameObject, iTween.Hash("x", -0.31, "y", 0, "z", 0, "speed", 400,
                                                         "easetype", iTween.EaseType.linear, "islocal", true));
                 Destroy(GameObject.Find("instrument2").GetComponent<Drag>());
-                GameObject.Find("instrument").GetComponent<BoxCollider>().enabled = false;
+                GameObject.Find("instrument2").GetComponent<BoxCollider>().enabled = false;
                  yield return new WaitForSeconds(0.5f);
                 iTween.MoveTo(GameObject.Find("instrument2"), iTween.Hash("x", -24.01, "y", -30.01, "z", 0, "speed", 80,
                                                             "easetype", iTween.EaseType.easeInOutBack, "islocal", true,
