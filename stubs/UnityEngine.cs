@@ -328,7 +328,7 @@ namespace UnityEngine
             foreach (var child in gone.transform.children.ToList()) Remove(child.gameObject);
         }
 
-        private static List<MonoBehaviour> Behaviours() => GameObject.live.SelectMany(found => found.GetComponents<MonoBehaviour>()).ToList();
+        private static MonoBehaviour[] Behaviours() => Object.FindObjectsOfType<MonoBehaviour>();
 
         /// <summary>
         /// Calls a method by name, private ones too; an IEnumerator result runs as the behaviour's coroutine.
@@ -375,7 +375,7 @@ namespace UnityEngine
         /// </summary>
         private static void Contacts()
         {
-            var boxes = GameObject.live.SelectMany(found => found.GetComponents<BoxCollider>()).Where(box => box.enabled).ToList();
+            var boxes = Object.FindObjectsOfType<BoxCollider>().Where(box => box.enabled).ToList();
             var overlapping = new List<(BoxCollider, BoxCollider)>();
             for (int i = 0; i < boxes.Count; i++)
             {
