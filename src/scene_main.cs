@@ -17,7 +17,7 @@ public class scene_main : MonoBehaviour
         Camera.main.aspect = 1.5f;
         StartCoroutine(eyes_anim1());
         StartCoroutine(eyes_anim2());
-        StartCoroutine(p());
+        StartCoroutine(sparkle_anim());
 
         iTween.RotateTo(GameObject.Find("name"), iTween.Hash("z", -15f, "speed", 30f, "easetype", iTween.EaseType.linear, "islocal", true, "looptype", iTween.LoopType.pingPong));
 
@@ -72,12 +72,12 @@ public class scene_main : MonoBehaviour
     /// <summary>
     /// Sparkles run for 1 second in every 3.
     /// </summary>
-    IEnumerator p()
+    IEnumerator sparkle_anim()
     {
         yield return new WaitForSeconds(2);
         GameObject.Find("Gud").GetComponent<ParticleSystem>().Play();
         yield return new WaitForSeconds(1);
         GameObject.Find("Gud").GetComponent<ParticleSystem>().Stop();
-        StartCoroutine(p());
+        StartCoroutine(sparkle_anim());
     }
 }
