@@ -16,9 +16,9 @@ public class water_particle_collision : MonoBehaviour {
 	/// <summary>
 	/// The argument is the object the particles hit, so only hits on "mud1p" hide the mud.
 	/// </summary>
-	void OnParticleCollision(GameObject ps) {
+	void OnParticleCollision(GameObject other) {
 		Debug.Log("Particles Collide enter");
-		if (ps.gameObject.transform.name == "mud1p") {
+		if (other.gameObject.transform.name == "mud1p") {
 			Debug.Log("Particles Collide");
 			GameObject.Find("mud1p").GetComponent<SpriteRenderer>().enabled=false;
 		}
