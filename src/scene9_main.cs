@@ -6,10 +6,6 @@ public class scene9_main : MonoBehaviour {
     public GameObject close_eyes;
     public Button btn9;
 
-    public scene9_main()
-    {
-    }
-
     void Start () {
 		
 
