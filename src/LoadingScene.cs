@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 public class LoadingScene : MonoBehaviour
 {
     public Image LoadingBar;
-    private float LoadingTime;
+    private float fillSpeed;
     private bool barFilled;
     public Text percentageText;
 
@@ -27,7 +27,7 @@ public class LoadingScene : MonoBehaviour
         LoadingBar.fillAmount = 0.0f;
         // Fill per second: 0.2 × 5 s = 1.0, so a full bar takes about five seconds at any frame
         // rate.
-        LoadingTime = 0.2f;
+        fillSpeed = 0.2f;
         
         barFilled = false;
 
@@ -41,7 +41,7 @@ public class LoadingScene : MonoBehaviour
         {
             // Image clamps fillAmount to 1, so the bar lands exactly on 1.0 and the else branch is
             // reached.
-            LoadingBar.fillAmount = LoadingBar.fillAmount + (LoadingTime * Time.deltaTime);
+            LoadingBar.fillAmount = LoadingBar.fillAmount + (fillSpeed * Time.deltaTime);
             // 80% is about four seconds in. The flag is set only when an ad is actually shown, so
             // for other scene numbers this check repeats every frame and does nothing.
             if ((LoadingBar.fillAmount * 100) >= 80.0f && !interstitialLoaded)
