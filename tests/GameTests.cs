@@ -9,7 +9,7 @@ using Xunit;
 // The engine stand-in is one static world.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The jobs, played through the player's commands, then the rules they rest on.</summary>
+/// <summary>The scenes, played through the player's commands, then the rules they rest on.</summary>
 public class GameTests
 {
     /// <summary>Runs the player's commands and returns what the game printed.</summary>
